@@ -174,7 +174,7 @@ namespace InteractiveAnsweringSystem
             // ends on the tick where feng drops below zero.
             if (miao == -1)
             {
-                this.miao = 60;
+                this.miao = 59;
                 this.feng--;
                 if (this.feng == -1)
                 {
@@ -184,6 +184,7 @@ namespace InteractiveAnsweringSystem
                     // The button text is still 停止答题 here, so this call takes the stop branch: it
                     // closes the receiver and writes the spreadsheet.
                     btn_start_Click(sender, e);
+                    return;
                 }
             }
             this.ct_time.Str_name = this.feng.ToString().PadLeft(2, '0') + ":" + this.miao.ToString().PadLeft(2, '0'); 
@@ -675,7 +676,7 @@ namespace InteractiveAnsweringSystem
             PublicVar.Frm_result.strsql = "select 名次,姓名,成绩 from " +
                " (SELECT e.place AS 名次, d.名称 as 姓名,d.得分 AS 成绩,d.id " +
                " FROM [select a.id,count(b.id)+1 as place from 代表队信息 a left join 代表队信息 b on a.得分 < b.得分 group by a.id]. AS e " +
-               "INNER JOIN 代表队信息 AS d ON e.id = d.id order by d.id )  order by 名次,d.id"; 
+               "INNER JOIN 代表队信息 AS d ON e.id = d.id order by d.id )  order by 名次,id"; 
             PublicVar.Frm_result.ShowDialog();
 
         }

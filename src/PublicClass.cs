@@ -17,6 +17,7 @@ namespace InteractiveAnsweringSystem
             {
                 PublicVar.Frm_result.Close();
                 PublicVar.Frm_result.Dispose();
+                PublicVar.Frm_result = null;
             }
             PublicVar.Frm_home = null;
             GC.Collect();

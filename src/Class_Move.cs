@@ -1,0 +1,6 @@
+namespace MyProject
+{
+    public class Class_Move
+    {
+    }
+}

@@ -134,7 +134,8 @@ namespace InteractiveAnsweringSystem.Tests
             frm.btn_start_Click(null, EventArgs.Empty);
             Assert.True(Pump(() => clock.Str_name == "01:59", 3000));
 
-            frm.feng = 0;
+            frm.miao = 0;
+            Assert.True(Pump(() => clock.Str_name == "00:59", 3000));
             frm.miao = 1;
             Assert.True(Pump(() => Get<Button>(frm, "btn_start").Text == "开始答题", 5000));
             Assert.Equal("00:00", clock.Str_name);
@@ -152,16 +153,7 @@ namespace InteractiveAnsweringSystem.Tests
             Assert.True(Pump(() => Db.getDataTable("select * from data").Rows.Count == 3));
 
             string[] rows = null;
-            OnForm(f =>
-            {
-                Frm_Rank rank = f as Frm_Rank;
-                if (rank != null)
-                {
-                    rows = rank.dataGridView1.Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value)) + "," + (r.DefaultCellStyle.BackColor == Color.LightPink)).ToArray();
-                    rank.Close();
-                }
-                return rank != null;
-            });
+            OnRank(r => rows = r);
             typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(frm.list[0].Lb_Name, new object[] { EventArgs.Empty });
             Assert.Equal(new[] { "1,A,A,False", "3,D,C,True" }, rows);
         }
@@ -174,18 +166,9 @@ namespace InteractiveAnsweringSystem.Tests
             Db.getsqlcom("update 代表队信息 set 得分=? where 名称=?", 10, "三队");
             Frm_Title frm = ShowTitle(false);
             string[] rows = null;
-            OnForm(f =>
-            {
-                Frm_Rank rank = f as Frm_Rank;
-                if (rank != null)
-                {
-                    rows = rank.dataGridView1.Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray();
-                    rank.Close();
-                }
-                return rank != null;
-            });
+            OnRank(r => rows = r);
             Click(frm, "btn_rank");
-            Assert.Equal(new[] { "1,一队,10", "1,三队,10", "3,二队,8" }, rows);
+            Assert.Equal(new[] { "1,一队,10,False", "1,三队,10,False", "3,二队,8,False" }, rows);
         }
 
         [Fact]

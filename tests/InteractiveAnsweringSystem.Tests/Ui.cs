@@ -108,6 +108,23 @@ namespace InteractiveAnsweringSystem.Tests
         }
 
         /// <summary>
+        /// 下一个排名窗体的各行（单元格和是否标成粉色用逗号连起来）交给 read，并关掉它
+        /// </summary>
+        protected void OnRank(Action<string[]> read)
+        {
+            OnForm(f =>
+            {
+                Frm_Rank rank = f as Frm_Rank;
+                if (rank != null)
+                {
+                    read(rank.dataGridView1.Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value)) + "," + (r.DefaultCellStyle.BackColor == System.Drawing.Color.LightPink)).ToArray());
+                    rank.Close();
+                }
+                return rank != null;
+            });
+        }
+
+        /// <summary>
         /// 下一个 T 类通用对话框交给 handle，再按确定
         /// </summary>
         protected void OnDialog<T>(Action<T> handle) where T : CommonDialog

@@ -135,7 +135,8 @@ namespace InteractiveAnsweringSystem.Tests
             Assert.True(Pump(() => clock.Str_name == "01:59", 3000));
 
             frm.miao = 0;
-            Assert.True(Pump(() => clock.Str_name == "00:59", 3000));
+            Assert.True(Pump(() => clock.Str_name != "01:59", 3000));
+            Assert.Equal("00:59", clock.Str_name);
             frm.miao = 1;
             Assert.True(Pump(() => Get<Button>(frm, "btn_start").Text == "开始答题", 5000));
             Assert.Equal("00:00", clock.Str_name);
@@ -217,7 +218,7 @@ namespace InteractiveAnsweringSystem.Tests
         [Fact]
         public void Home_PreviewChangesAndResetsBackground()
         {
-            string png = Path.Combine(Dir, "背景.png");
+            string png = Path.Combine(Directory.CreateDirectory(Path.Combine(Dir, "图片")).FullName, "背景.png");
             new Bitmap(8, 8).Save(png);
             PublicVar.Frm_main = new MainForm();
             PublicVar.Frm_main.Show();
@@ -247,10 +248,14 @@ namespace InteractiveAnsweringSystem.Tests
             Assert.True(MyModule.bool_start, "bool_start");
             Assert.Same(PublicVar.Frm_home, title.Owner);
             Assert.True(PublicVar.Frm_home.btn_exit.Visible, "btn_exit");
+            OnRank(r => { });
+            Click(title, "btn_rank");
+            Assert.NotNull(PublicVar.Frm_result);
 
             PublicVar.Frm_home.btn_exit.PerformClick();
             Assert.Null(PublicVar.Frm_home);
             Assert.True(title.IsDisposed, "title");
+            Assert.Null(PublicVar.Frm_result);
             Assert.False(MyModule.bool_start);
             Assert.True(PublicVar.Frm_main.Visible, "main");
         }

@@ -80,8 +80,7 @@ namespace InteractiveAnsweringSystem.Tests
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible);
-                if (f != null && handle(f))
+                if (Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList().Any(handle))
                 {
                     timer.Stop();
                 }
@@ -125,7 +124,7 @@ namespace InteractiveAnsweringSystem.Tests
         }
 
         /// <summary>
-        /// 下一个 T 类通用对话框交给 handle，再按确定
+        /// 下一个 T 类通用对话框交给 handle，再按确定（对话框还没准备好时下次再按）
         /// </summary>
         protected void OnDialog<T>(Action<T> handle) where T : CommonDialog
         {
@@ -137,7 +136,7 @@ namespace InteractiveAnsweringSystem.Tests
                     handle(dialog);
                     Get<Button>(dialog, dialog is FileDialog ? "openSaveButton" : "okButton").PerformClick();
                 }
-                return dialog != null;
+                return dialog != null && !f.Visible;
             });
         }
 

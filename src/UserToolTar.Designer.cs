@@ -34,8 +34,9 @@ namespace MyProject
             // 
             // label1
             // 
+            this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(8, 11);
+            this.label1.Location = new System.Drawing.Point(1048, 11);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(65, 12);
             this.label1.TabIndex = 0;
@@ -43,7 +44,8 @@ namespace MyProject
             // 
             // txt_geshu
             // 
-            this.txt_geshu.Location = new System.Drawing.Point(79, 7);
+            this.txt_geshu.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.txt_geshu.Location = new System.Drawing.Point(1119, 7);
             this.txt_geshu.Name = "txt_geshu";
             this.txt_geshu.Size = new System.Drawing.Size(50, 21);
             this.txt_geshu.TabIndex = 1;

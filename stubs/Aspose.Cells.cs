@@ -11,9 +11,7 @@ namespace Aspose.Cells
     public enum TextAlignmentType
     {
         General,
-        Left,
-        Center,
-        Right
+        Center
     }
 
     public enum BackgroundType
@@ -72,9 +70,7 @@ namespace Aspose.Cells
                 Color c = style.ForegroundColor;
                 cs.FillForegroundColor = book.GetCustomPalette().FindSimilarColor(c.R, c.G, c.B).Indexed;
                 cs.FillPattern = style.Pattern == BackgroundType.Solid ? FillPattern.SolidForeground : FillPattern.NoFill;
-                cs.Alignment = style.HorizontalAlignment == TextAlignmentType.Center ? HorizontalAlignment.Center
-                    : style.HorizontalAlignment == TextAlignmentType.Left ? HorizontalAlignment.Left
-                    : style.HorizontalAlignment == TextAlignmentType.Right ? HorizontalAlignment.Right : HorizontalAlignment.General;
+                cs.Alignment = style.HorizontalAlignment == TextAlignmentType.Center ? HorizontalAlignment.Center : HorizontalAlignment.General;
                 style.npoiStyle = cs;
             }
             return style.npoiStyle;

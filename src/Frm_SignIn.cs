@@ -367,11 +367,13 @@ namespace InteractiveAnsweringSystem
                         {
                             SWHidApi.SWHid_CloseDevice();
                             Paway.Windows.Forms.Frm_msg.show("提示！", "设备不存在!", 1);
+                            return;
                         }
                     }
                     else
                     {
                         Paway.Windows.Forms.Frm_msg.show("提示！", "打开失败！", 1);
+                        return;
                     }
 
                     //接受命令启动线程
@@ -424,7 +426,7 @@ namespace InteractiveAnsweringSystem
                         // which skips the remaining keys of that packet.
                         str_biaoshi =Convert.ToInt64( jd.AnswerKey[i].ID,16).ToString();
                         string str_dadanduan = jd.AnswerKey[i].Key;
-                        var info = list.Find(s => s.str_biaoshi.Contains(str_biaoshi));
+                        var info = list.Find(s => s.str_biaoshi.Split('\r', '\n').Contains(str_biaoshi));
                         if (info != null)//找到该卡
                         {
                             // The callback runs on the receiver thread, and tblDatas is bound to

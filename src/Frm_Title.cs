@@ -9,6 +9,7 @@ using Aspose.Cells;
 using System.Media;
 using System.Text.RegularExpressions;
 using System;
+using System.Linq;
 using RegClass;
 using System.Drawing;
 namespace InteractiveAnsweringSystem
@@ -221,14 +222,16 @@ namespace InteractiveAnsweringSystem
                         {
                             SWHidApi.SWHid_CloseDevice();
                             Paway.Windows.Forms.Frm_msg.show("提示！", "设备不存在!", 1);
+                            return;
                         }
                     }
                     else
                     {
                         Paway.Windows.Forms.Frm_msg.show("提示！", "打开失败！", 1);
+                        return;
                     }
-                    // The receive thread and callback are registered whenever a receiver is
-                    // counted, even if opening or querying it failed above.
+                    // The receive thread and callback are registered only once the receiver is
+                    // open; if opening or querying it failed above, the session does not start.
                     SWHidApi.SWHid_InitCallBack();
                     SWHidApi.SWHid_StartRecvThread();
                     // Stored in a static field so the delegate passed to the receiver library
@@ -345,9 +348,6 @@ namespace InteractiveAnsweringSystem
             {
                 try
                 {
-                    //当前序号加一
-                    dataxuhao = dataxuhao + 1;
-
                     var str_Json = param2;
                     string str_biaoshi = "";
                     string name = "";
@@ -359,14 +359,17 @@ namespace InteractiveAnsweringSystem
                     //把十六进制的卡片ID转换为十进制
                     for (int j = 0; j < tojson.AnswerKey.Count; j++)
                     {                    
+                        //当前序号加一，一个数据包里的每个答案各有一个序号
+                        dataxuhao = dataxuhao + 1;
+
                         // Card IDs arrive in hex and are stored in decimal, for example "1A2B"
                         // becomes 6699. A non-hex ID throws, and the catch below then drops the
                         // rest of the batch.
                         str_biaoshi = Convert.ToInt64(tojson.AnswerKey[j].ID, 16).ToString();
                         var key = tojson.AnswerKey[j].Key; 
-                        // Matched by substring, so the first participant whose str_biaoshi
-                        // contains the decimal ID is taken.
-                        Control_Score info = list.Find(s => s.str_biaoshi.Contains(str_biaoshi));
+                        // Matched against each card number of str_biaoshi, one a line, so a card
+                        // whose number is only a part of another's is not taken for it.
+                        Control_Score info = list.Find(s => s.str_biaoshi.Split('\r', '\n').Contains(str_biaoshi));
                         if (info != null) //如果不为空就找到
                         {
                             name = info.Str_name;

@@ -19,7 +19,7 @@ namespace InteractiveAnsweringSystem
         /// <returns></returns>
         public static Image GetBarChart(string title, int width, int height, string ToolNo, int RateLife, int RealLife)
         {
-            // The bitmap belongs to the caller; only the Graphics is disposed here.
+            // The bitmap belongs to the caller; the Graphics, fonts and pens are disposed here.
             Bitmap img = new Bitmap(width, height);
             Graphics grap = Graphics.FromImage(img);
             grap.Clear(Color.White);
@@ -27,16 +27,24 @@ namespace InteractiveAnsweringSystem
             // Below 70 by 60, only a message is drawn.
             if (width < 70 || height < 60)
             {
-                grap.DrawString("绘图区域太小", new Font("Tahoma", 8), Brushes.Blue, new PointF(0f, 0f));
+                using (Font fontMsg = new Font("Tahoma", 8))
+                {
+                    grap.DrawString("绘图区域太小", fontMsg, Brushes.Blue, new PointF(0f, 0f));
+                }
+                grap.Dispose();
                 return img;
             }
 
+            Pen penBlue = new Pen(Color.Blue, 2);
+            Font fontRed = new Font("宋体 ", 10);
+            Font f1 = new Font("Arial", 10, FontStyle.Regular);
+            Pen penBlack = new Pen(Color.Black, 1);
             try
             {
-                grap.DrawString(title, new Font("Tahoma", 12), Brushes.Black, new PointF(-4, 2));
-                Pen penBlue = new Pen(Color.Blue, 2);
-                Font fontRed = new Font("宋体 ", 10);
-                Font f1 = new Font("Arial", 10, FontStyle.Regular);
+                using (Font fontTitle = new Font("Tahoma", 12))
+                {
+                    grap.DrawString(title, fontTitle, Brushes.Black, new PointF(-4, 2));
+                }
 
                 grap.FillRectangle(Brushes.Red, 270, 20, 20, 10);
                 grap.DrawString("额定生产时间", f1, Brushes.Red, 270 + 22, 18);
@@ -66,22 +74,25 @@ namespace InteractiveAnsweringSystem
                 // it. For height 300, RateLife 1000 and RealLife 500: 240 and 120, both ending on
                 // the X axis at y = 270.
                 point.Y = height - hei - 30;
-                grap.FillRectangle(new SolidBrush(Color.Red), point.X, point.Y, wid, hei);
+                grap.FillRectangle(Brushes.Red, point.X, point.Y, wid, hei);
                 // The value is drawn 1.5 text heights above the bar top.
-                grap.DrawString(RateLife.ToString(), new Font("Tahoma", textht), Brushes.Red, new PointF(point.X + 10, point.Y - 3 * textht / 2));
+                Font fontValue = new Font("Tahoma", textht);
+                grap.DrawString(RateLife.ToString(), fontValue, Brushes.Red, new PointF(point.X + 10, point.Y - 3 * textht / 2));
 
                 //画实际使用时间的
                 point.X = point.X + wid;
                 hei = Convert.ToSingle(RealLife) * (height - 60) / RateLife * 1;
                 point.Y = height - hei - 30;
-                grap.FillRectangle(new SolidBrush(Color.Blue), point.X, point.Y, wid, hei);
-                grap.DrawString(RealLife.ToString(), new Font("Tahoma", textht), Brushes.Blue, new PointF(point.X + 10, point.Y - 3 * textht / 2));
-                grap.DrawString(ToolNo, new Font("Tahoma", textwd), Brushes.Black, new PointF(point.X - 80, height - 30));
+                grap.FillRectangle(Brushes.Blue, point.X, point.Y, wid, hei);
+                grap.DrawString(RealLife.ToString(), fontValue, Brushes.Blue, new PointF(point.X + 10, point.Y - 3 * textht / 2));
+                fontValue.Dispose();
+                using (Font fontNo = new Font("Tahoma", textwd))
+                {
+                    grap.DrawString(ToolNo, fontNo, Brushes.Black, new PointF(point.X - 80, height - 30));
+                }
 
                 grap.DrawLine(penBlue, new Point(35, 30), new Point(35, height - 30));	//画出Y轴
                 grap.DrawLine(penBlue, new Point(35, height - 30), new Point(35 + width, height - 30));	//画出X轴
-
-                Pen penBlack = new Pen(Color.Black, 1);
 
                 grap.DrawString("轧辊编号", fontRed, Brushes.Black, new Point(width - 35 - 25, height - 30 + 2));
                 grap.DrawString("时间(小时)", fontRed, Brushes.Black, new Point(35, 30));
@@ -95,6 +106,10 @@ namespace InteractiveAnsweringSystem
             finally
             {
                 grap.Dispose();
+                penBlue.Dispose();
+                penBlack.Dispose();
+                fontRed.Dispose();
+                f1.Dispose();
             }
         }
     }

@@ -142,7 +142,6 @@ namespace InteractiveAnsweringSystem
         {
             this.InitializeComponent();
             this.pictureBox1.BackgroundImage = MyModule.proinfo.ad;
-            Size size = MyModule.size;
             // This replaces the designer's ClientSize with the shared size.
             base.Size = MyModule.size;
             Class_Function.SetPhoto(this, "1", "背景图片");

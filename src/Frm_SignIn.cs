@@ -413,10 +413,9 @@ namespace InteractiveAnsweringSystem
                 try
                 {
                     dataxuhao++;
-                    string strjson = param2;
                     string str_biaoshi = "";
                     JavaScriptSerializer Serializer = new JavaScriptSerializer();//基得到数据对象
-                    ToJsonMy3 jd = Serializer.Deserialize<ToJsonMy3>(strjson);
+                    ToJsonMy3 jd = Serializer.Deserialize<ToJsonMy3>(param2);
                     // One packet can carry several keys; every matched card adds its own row, so a
                     // card that signs in twice appears twice.
                     for (int i = 0; i < jd.AnswerKey.Count; i++)
@@ -425,7 +424,6 @@ namespace InteractiveAnsweringSystem
                         // with the tile's str_biaoshi. A non-hex ID throws into the catch below,
                         // which skips the remaining keys of that packet.
                         str_biaoshi =Convert.ToInt64( jd.AnswerKey[i].ID,16).ToString();
-                        string str_dadanduan = jd.AnswerKey[i].Key;
                         var info = list.Find(s => s.str_biaoshi.Split('\r', '\n').Contains(str_biaoshi));
                         if (info != null)//找到该卡
                         {
@@ -442,7 +440,7 @@ namespace InteractiveAnsweringSystem
                                 myDataRow["签到时间"] = DateTime.Now.ToString();
                                 tblDatas.Rows.Add(myDataRow);
                         
-                            })); ;
+                            }));
                         }
                     }
 
@@ -502,7 +500,7 @@ namespace InteractiveAnsweringSystem
                 {
                     Workbook wk = new Workbook();  //工作簿 
                     Worksheet sheet = wk.Worksheets[0];  //工作表
-                    Style style = wk.CreateStyle() as Style;//处理单元格样式
+                    Style style = wk.CreateStyle();//处理单元格样式
                     style.ForegroundColor = Color.FromArgb(199, 214, 157);
                     style.HorizontalAlignment = TextAlignmentType.Center;
                     style.Pattern = BackgroundType.Solid;

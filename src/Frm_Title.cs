@@ -348,14 +348,13 @@ namespace InteractiveAnsweringSystem
             {
                 try
                 {
-                    var str_Json = param2;
                     string str_biaoshi = "";
                     string name = "";
                     int xuhao = 0;
 
                     int wei = 2;
                     JavaScriptSerializer jss = new JavaScriptSerializer();
-                    ToJsonMy3 tojson = jss.Deserialize<ToJsonMy3>(str_Json);
+                    ToJsonMy3 tojson = jss.Deserialize<ToJsonMy3>(param2);
                     //把十六进制的卡片ID转换为十进制
                     for (int j = 0; j < tojson.AnswerKey.Count; j++)
                     {                    
@@ -643,7 +642,7 @@ namespace InteractiveAnsweringSystem
         {
             //排几个一行
             int geshu;
-            if (!int.TryParse(userToolTar1.txt_geshu.Text.ToString(), out geshu) || geshu <= 0)
+            if (!int.TryParse(userToolTar1.txt_geshu.Text, out geshu) || geshu <= 0)
             {
                 return;
             }

@@ -38,7 +38,6 @@ namespace InteractiveAnsweringSystem
             Pen penBlue = new Pen(Color.Blue, 2);
             Font fontRed = new Font("宋体 ", 10);
             Font f1 = new Font("Arial", 10, FontStyle.Regular);
-            Pen penBlack = new Pen(Color.Black, 1);
             try
             {
                 using (Font fontTitle = new Font("Tahoma", 12))
@@ -107,7 +106,6 @@ namespace InteractiveAnsweringSystem
             {
                 grap.Dispose();
                 penBlue.Dispose();
-                penBlack.Dispose();
                 fontRed.Dispose();
                 f1.Dispose();
             }

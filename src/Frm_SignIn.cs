@@ -285,8 +285,8 @@ namespace InteractiveAnsweringSystem
             this.Tag = "互动答题系统";
             this.Text = "顶伯课堂互动答题系统";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Frm_Title_FormClosed);
-            this.Load += new System.EventHandler(this.Frm_TitleChoose_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Frm_SignIn_FormClosed);
+            this.Load += new System.EventHandler(this.Frm_SignIn_Load);
             this.panel1.ResumeLayout(false);
             this.contextMenuStrip1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView2)).EndInit();
@@ -303,7 +303,7 @@ namespace InteractiveAnsweringSystem
         /// <summary>
         /// 窗体加载,初始化显示数据
         /// </summary>
-        private void Frm_TitleChoose_Load(object sender, EventArgs e)
+        private void Frm_SignIn_Load(object sender, EventArgs e)
         {
             this.bool_datiqi = true;
             System.Data.DataTable dt = MyMc.getDataTable("select * from 代表队信息 " + " order by id");
@@ -451,7 +451,7 @@ namespace InteractiveAnsweringSystem
                 }
             }
         }
-        private void Frm_Title_FormClosed(object sender, FormClosedEventArgs e)
+        private void Frm_SignIn_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Releases the device even when the form closes without pressing stop.
             SWHidApi.SWHid_CloseDevice();

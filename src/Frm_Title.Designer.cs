@@ -199,7 +199,7 @@ namespace InteractiveAnsweringSystem
             this.Text = "顶伯课堂互动答题系统";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Frm_Title_FormClosed);
-            this.Load += new System.EventHandler(this.Frm_TitleChoose_Load);
+            this.Load += new System.EventHandler(this.Frm_Title_Load);
             this.panel1.ResumeLayout(false);
             this.contextMenuStrip1.ResumeLayout(false);
             this.ResumeLayout(false);

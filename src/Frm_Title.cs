@@ -78,7 +78,7 @@ namespace InteractiveAnsweringSystem
         public string str_huanjiename;
         public string str_childhuanjiename;
 
-        private void Frm_TitleChoose_Load(object sender, EventArgs e)
+        private void Frm_Title_Load(object sender, EventArgs e)
         {
             bool_datiqi = true;  
             ct_time.Visible = MyModule.bool_time;

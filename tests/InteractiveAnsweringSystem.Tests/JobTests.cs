@@ -12,7 +12,7 @@ using Xunit;
 namespace InteractiveAnsweringSystem.Tests
 {
     /// <summary>
-    /// JOBS.md 的每个任务一个测试，按程序自己的连法走
+    /// 程序的每项功能一个测试，按程序自己的连法走
     /// </summary>
     public class JobTests : UiTest
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace InteractiveAnsweringSystem.Tests
 {
     /// <summary>
-    /// 任务所依赖的规则：答题数据的分类、计分、编号、设置和柱形图
+    /// 这些功能所依赖的规则：答题数据的分类、计分、编号、设置和柱形图
     /// </summary>
     public class RuleTests : UiTest
     {
